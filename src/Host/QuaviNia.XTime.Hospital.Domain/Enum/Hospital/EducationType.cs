@@ -1,0 +1,7 @@
+namespace QuaviNia.XTime.Hospital.Enum.Hospital
+{
+    public enum EducationType
+    {
+        Junior
+    }
+}

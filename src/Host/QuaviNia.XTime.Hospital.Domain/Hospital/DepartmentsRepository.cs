@@ -1,0 +1,8 @@
+using Volo.Abp.Domain.Repositories;
+
+namespace QuaviNia.XTime.Hospital.Hospital
+{
+    public class DepartmentsRepository : InMemoryRepository<Departments>, IDepartmentsRepository
+    {
+    }
+}

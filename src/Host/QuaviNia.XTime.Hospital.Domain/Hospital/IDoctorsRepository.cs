@@ -1,0 +1,9 @@
+using System;
+using Volo.Abp.Domain.Repositories;
+
+namespace QuaviNia.XTime.Hospital.Hospital
+{
+    public interface IDoctorsRepository : IRepository<Doctors, Guid>
+    {
+    }
+}
