@@ -34,7 +34,7 @@ namespace QuaviNia.XTime.Hospital
             await SetDepartmentId(hospitalDoctors, departmentId).ConfigureAwait(false);
             await SetHospitalId(hospitalDoctors, hospitalId).ConfigureAwait(false);
             await SetCode(hospitalDoctors, code).ConfigureAwait(false);
-            await SetUserlId(hospitalDoctors, userId).ConfigureAwait(false);
+            await SetUserId(hospitalDoctors, userId).ConfigureAwait(false);
 
             hospitalDoctors.SetAppointmentType(appointmentType);
             hospitalDoctors.SetAvator(avator);
@@ -64,7 +64,7 @@ namespace QuaviNia.XTime.Hospital
             await SetHospitalId(hospitalDoctors, hospitalId).ConfigureAwait(false);
             await SetDepartmentId(hospitalDoctors, departmentId).ConfigureAwait(false);
             await SetCode(hospitalDoctors, code).ConfigureAwait(false);
-            await SetUserlId(hospitalDoctors, userId).ConfigureAwait(false);
+            await SetUserId(hospitalDoctors, userId).ConfigureAwait(false);
 
 
             hospitalDoctors.SetAppointmentType(appointmentType);
@@ -128,7 +128,7 @@ namespace QuaviNia.XTime.Hospital
             hospitalDoctors.Code = code;
         }
 
-        private async Task SetUserlId([Required(ErrorMessage = "{0}不能为空。")] Doctors hospitalDoctors, Guid? userId)
+        private async Task SetUserId([Required(ErrorMessage = "{0}不能为空。")] Doctors hospitalDoctors, Guid? userId)
         {
             if (!userId.HasValue)
             {
