@@ -48,9 +48,7 @@ namespace QuaviNia.XTime.Hospital
         {
             await _hospitalCategoriesRepository.DeleteAsync(x => x.HospitalId == hospitalId).ConfigureAwait(false);
 
-            var hospitalCategories = await CreateAsync(hospitalId, categoryIdList).ConfigureAwait(false);
-
-            return hospitalCategories;
+            return await CreateAsync(hospitalId, categoryIdList).ConfigureAwait(false);
         }
     }
 }
